@@ -13,7 +13,7 @@ namespace FtpSamples
         string _remoteDir;
         string _localDir;
         bool _pasvMode;
-        bool _encoding;
+        bool _utf8Encoding;
         string _searchPattern;
         bool _syncLocal;
         int _fileComparisonMethod;
@@ -123,11 +123,11 @@ namespace FtpSamples
         {
             get
             {
-                return _encoding;
+                return _utf8Encoding;
             }
             set
             {
-                _encoding = value;
+                _utf8Encoding = value;
             }
         }
 
